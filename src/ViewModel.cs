@@ -91,6 +91,24 @@ namespace WELNEVEL.NAVIS.Plugins.NavisMyShipPlugin
         }
 
 
+        public void OnImportsSatisfied()
+        {
+            boatGraphicsLyr = new GraphicsLayer();
+            boatGraphicsLyr.Graphics.Add(_model.MainBoat);
+            boatTraceGraphicsLyr = new GraphicsLayer() { GraphicsSource = _model.BoatTrace };
+            _agrMapWindow.Map.Layers.Add(boatTraceGraphicsLyr);
+            _agrMapWindow.Map.Layers.Add(boatGraphicsLyr);
+            _agrMapWindow.Map.ExtentChanging += Map_ExtentChanging;
+            _agrMapWindow.Map.MouseMove += (sender, e) => CursorPositionChangeCmd.Execute(null);
+
+            _headerControl.DataContext = _headerControlModel;
+            _headerControl.CenterBoatButton.Command = CenterBoatCmd;
+            _headerControl.ZoomInButton.Command = ZoomInCmd;
+            _headerControl.ZoomOutButton.Command = ZoomOutCmd;
+
+            _props.Updated += _props_Updated;
+        }
+
         //загружаем настройки, когда все компоненты подключены Mef'ом
         private void _props_Updated(object sender, EventArgs e)
         {
@@ -105,6 +123,8 @@ namespace WELNEVEL.NAVIS.Plugins.NavisMyShipPlugin
             // boat attributes; the ring picks up a new radius on the next fix or extent change.
             settingTab.FixRangeRingNumeric.SetBinding(IntegerUpDown.ValueProperty, new System.Windows.Data.Binding("MainBoatFixedRangeRingRadius") { Source = _props, Mode = System.Windows.Data.BindingMode.TwoWay, UpdateSourceTrigger = System.Windows.Data.UpdateSourceTrigger.PropertyChanged });
             settingTab.OwnShipScreenPositionPercentageUpDown.SetBinding(DoubleUpDown.ValueProperty, new System.Windows.Data.Binding("OwnShipScreenPositionPercentageUpDown") { Source = _props, Mode = System.Windows.Data.BindingMode.TwoWay, UpdateSourceTrigger = System.Windows.Data.UpdateSourceTrigger.PropertyChanged });
+            WELNEVEL.Framework.Rawe.Core.MenuControl.GetMenuControl(typeof(AutoPanRibbonButton)).RegistrationControl.SetBinding(System.Windows.Controls.Primitives.ToggleButton.IsCheckedProperty, new System.Windows.Data.Binding("AutoCenter") { Source = this, Mode = System.Windows.Data.BindingMode.TwoWay });
+            WELNEVEL.Framework.Rawe.Core.MenuControl.GetMenuControl(typeof(AutoRotationBtn)).RegistrationControl.SetBinding(System.Windows.Controls.Primitives.ToggleButton.IsCheckedProperty, new System.Windows.Data.Binding("AutoRotation") { Source = this, Mode = System.Windows.Data.BindingMode.TwoWay });
 
             //добавляем засечки
             foreach (var mark in _model.TimeMarks)
@@ -134,7 +154,7 @@ namespace WELNEVEL.NAVIS.Plugins.NavisMyShipPlugin
                         {
                             // Every fix ages each trail point once, and points whose TTL reaches
                             // zero or below are dropped.
-                            for (int i = 0; i < _model.BoatTrace.Count; i++)
+                            for (int i = _model.BoatTrace.Count - 1; i >= 0; i--)
                             {
                                 _model.BoatTrace[i].DoMeOlder();
                                 if (_model.BoatTrace[i].TTL <= 0)
