@@ -41,7 +41,7 @@ namespace WELNEVEL.NAVIS.Commons
 
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
         {
-            var match = DmsPattern.Match(System.Convert.ToString(value, CultureInfo.InvariantCulture) ?? String.Empty);
+            var match = DmsPattern.Match(System.Convert.ToString(value, CultureInfo.InvariantCulture));
             char hemisphere = match.Success ? Char.ToUpperInvariant(match.Groups[4].Value[0]) : ' ';
             if (hemisphere != _positive && hemisphere != _negative)
                 throw new FormatException("Not a coordinate in degrees, minutes and seconds: " + value);
