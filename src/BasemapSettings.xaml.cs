@@ -113,10 +113,10 @@ namespace WELNEVEL.NAVIS.Plugins.NavisMyShipPlugin
                 }
             };
 
-            StackPanel mmm = new StackPanel();
-            rmb.DropDownContent = mmm;
+            StackPanel dropDownPanel = new StackPanel();
+            rmb.DropDownContent = dropDownPanel;
 
-            mmm.Children.Add(new TextBlock() { Text = "Poloměr dosahu [m]", Margin = new Thickness(2), FontWeight = FontWeights.Bold });
+            dropDownPanel.Children.Add(new TextBlock() { Text = "Poloměr dosahu [m]", Margin = new Thickness(2), FontWeight = FontWeights.Bold });
             // Radius in whole metres, stepping by 10. No minimum or maximum is set here, so the
             // editor itself does not stop negative values.
             FixRangeRingNumeric = new Xceed.Wpf.Toolkit.IntegerUpDown()
@@ -125,24 +125,24 @@ namespace WELNEVEL.NAVIS.Plugins.NavisMyShipPlugin
                 Increment = 10,
                 ToolTip = "Poloměr kružnice dosahu v metrech"
             };
-            mmm.Children.Add(FixRangeRingNumeric);
+            dropDownPanel.Children.Add(FixRangeRingNumeric);
 
-            mmm.Children.Add(new TextBlock() { Text = "Barva dosahu", Margin = new Thickness(2), FontWeight = FontWeights.Bold });
+            dropDownPanel.Children.Add(new TextBlock() { Text = "Barva dosahu", Margin = new Thickness(2), FontWeight = FontWeights.Bold });
 
 
             FixRangeColorPicker = new Xceed.Wpf.Toolkit.ColorPicker() {ToolTip = "Barva okraje kružnice dosahu", Margin = new Thickness(2)};
-            mmm.Children.Add(FixRangeColorPicker);
+            dropDownPanel.Children.Add(FixRangeColorPicker);
 
 
 
             
-            mmm.Children.Add(new TextBlock() { Text = "Průhlednost dosahu", Margin = new Thickness(2), FontWeight = FontWeights.Bold });
+            dropDownPanel.Children.Add(new TextBlock() { Text = "Průhlednost dosahu", Margin = new Thickness(2), FontWeight = FontWeights.Bold });
             // Opacity is kept between 0.1 and 1, so the ring can never be made fully invisible.
             OpacityNumeric = new DoubleUpDown() { Maximum = 1, Minimum = 0.1, Increment = 0.1, Margin = new Thickness(2) ,ToolTip="Průhlednost kružnice dosahu"};
-            mmm.Children.Add(OpacityNumeric);
+            dropDownPanel.Children.Add(OpacityNumeric);
 
 
-            mmm.Children.Add(new TextBlock() { Text = "Umístění lodi na obrazovce", Margin = new Thickness(2), FontWeight = FontWeights.Bold });
+            dropDownPanel.Children.Add(new TextBlock() { Text = "Umístění lodi na obrazovce", Margin = new Thickness(2), FontWeight = FontWeights.Bold });
             // A fraction of the screen height from top to bottom. For example, 0.5 centres the
             // ship and 0.8 leaves most of the view ahead of it.
             OwnShipScreenPositionPercentageUpDown = new DoubleUpDown()
@@ -153,14 +153,14 @@ namespace WELNEVEL.NAVIS.Plugins.NavisMyShipPlugin
                 Increment = 0.1,
                 Margin = new Thickness(2)
             };
-            mmm.Children.Add(OwnShipScreenPositionPercentageUpDown);
+            dropDownPanel.Children.Add(OwnShipScreenPositionPercentageUpDown);
 
             // SelectedValuePath="Tag" makes SelectedValue the shape number 1 to 5.
             ShipShapeGallery = new RadRibbonGallery { Name="shipShapeGallery", SelectedValuePath="Tag" };
             // The items are created once in the constructor and reused. A WPF element can have
             // only one visual parent, so a second gallery built from this same array would fail.
             ShipShapeGallery.ItemsSource = _shipGalleryItems;
-            mmm.Children.Add(ShipShapeGallery);
+            dropDownPanel.Children.Add(ShipShapeGallery);
 
             return rmb;
 
